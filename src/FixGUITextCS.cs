@@ -1,0 +1,20 @@
+using UnityEngine;
+using ArabicSupport;
+using UnityEngine.UI;
+
+public class FixGUITextCS : MonoBehaviour 
+{
+	public bool tashkeel = true;	// you must set this option, see the documentation of this file
+	public bool hinduNumbers = true;	// you must set this option, see the documentation of this file
+	public string text;		// write here the input text 
+	
+	void Start () 
+	{	
+		// Converted once in Start; later changes to text never reach the Text component.
+		gameObject.GetComponent<Text> ().text =  ArabicFixer.Fix(text, tashkeel, hinduNumbers);
+	}
+	
+	void Update () {
+	
+	}
+}
