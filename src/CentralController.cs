@@ -29,6 +29,7 @@ public class CentralController : MonoBehaviour
 
     public void LogScreen(string screen)
     {
+        Debug.Log("Analytics screen: " + screen);
     }
 
     /**
@@ -36,6 +37,7 @@ public class CentralController : MonoBehaviour
 	 **/
     public void LogEvent(string catagory, string action, string tag, long value)
     {
+        Debug.Log("Analytics event: " + catagory + ", " + action + ", " + tag + ", " + value);
     }
 
     public void showMessageBox(string title, string txt)

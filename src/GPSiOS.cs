@@ -49,6 +49,9 @@ public class GPSiOS : MonoBehaviour
     #region INTERFACE METHODS
     void Awake()
     {
+#if UNITY_IOS && !UNITY_EDITOR
+        Init();
+#endif
     }
 
 
@@ -57,6 +60,9 @@ public class GPSiOS : MonoBehaviour
 #if UNITY_EDITOR
         Debug.Log("GPS Started");
 #endif
+#if UNITY_IOS && !UNITY_EDITOR
+        StartUpdate();
+#endif
     }
 
 
@@ -64,6 +70,9 @@ public class GPSiOS : MonoBehaviour
     {
 #if UNITY_EDITOR
         Debug.Log("GPS Stopped");
+#endif
+#if UNITY_IOS && !UNITY_EDITOR
+        StopUpdate();
 #endif
     }
     #endregion
