@@ -18,7 +18,7 @@ public static class Program
         Start(args.Length > 0 ? args[0] : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "speedometer", "prefs.txt"));
         string line;
         while (!Host.quit && (line = Console.ReadLine()) != null)
-            Execute(line, Console.Out);
+            Host.Run(() => Execute(line, Console.Out));
         return 0;
     }
 

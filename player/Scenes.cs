@@ -45,12 +45,12 @@ public static class Scenes
     static void BuildTheme()
     {
         names = new HashSet<string>();
-        Fill(Make("TranslationObject").AddComponent<TranslationScript>());
+        Make("TranslationObject").AddComponent<TranslationScript>();
         Make("GPSiOS").AddComponent<GPSiOS>();
         GameObject daemon = Make("SpeedometerDaemon");
         daemon.AddComponent<SpeedometerDaemonScript>();
         GameObject controller = MakeController();
-        Fill(Make("IAPObject").AddComponent<PurchaseScript>());
+        Make("IAPObject").AddComponent<PurchaseScript>();
         AdScript ads = Make("AdObject").AddComponent<AdScript>();
         ads.controllerObject = controller;
         Fill(Make("GPSPermissionObject").AddComponent<GPSPermissionSeeker>());

@@ -29,9 +29,9 @@ namespace GoogleMobileAds.Api
     public class AdSize
     {
         public static readonly AdSize Banner = new AdSize(320, 50);
-        public readonly int width, height;
+        readonly int width, height;
 
-        public AdSize(int width, int height)
+        AdSize(int width, int height)
         {
             this.width = width;
             this.height = height;
@@ -45,7 +45,6 @@ namespace GoogleMobileAds.Api
 
     public enum AdPosition
     {
-        Top,
         Bottom
     }
 

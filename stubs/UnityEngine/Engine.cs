@@ -19,8 +19,7 @@ namespace UnityEngine
         PortraitUpsideDown = 2,
         LandscapeLeft = 3,
         Landscape = 3,
-        LandscapeRight = 4,
-        AutoRotation = 5
+        LandscapeRight = 4
     }
 
     public static class SleepTimeout
@@ -57,7 +56,6 @@ namespace UnityEngine
     {
         OSXPlayer,
         IPhonePlayer,
-        Android,
         LinuxPlayer
     }
 

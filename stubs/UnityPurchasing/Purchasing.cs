@@ -9,33 +9,22 @@ namespace UnityEngine.Purchasing
     public enum ProductType
     {
         Consumable,
-        NonConsumable,
-        Subscription
+        NonConsumable
     }
 
     public enum PurchaseProcessingResult
     {
-        Complete,
-        Pending
+        Complete
     }
 
     public enum PurchaseFailureReason
     {
-        PurchasingUnavailable,
-        ExistingPurchasePending,
-        ProductUnavailable,
-        SignatureInvalid,
-        UserCancelled,
-        PaymentDeclined,
-        DuplicateTransaction,
-        Unknown
+        PaymentDeclined
     }
 
+    // The stand-in store always initializes.
     public enum InitializationFailureReason
     {
-        PurchasingUnavailable,
-        NoProductsAvailable,
-        AppNotKnown
     }
 
     public class ProductDefinition
