@@ -19,7 +19,8 @@ namespace UnityEngine
         internal static List<GameObject> objects = new List<GameObject>();
         internal static string sceneName = "";
         internal static string sceneToLoad;
-        // Queued since the last frame ended, and due at the start of the next one.
+        // What Later was given since the last frame ended; at that frame's end it becomes due, and
+        // the next frame runs it first.
         static List<Action> queued = new List<Action>();
         static List<Action> due = new List<Action>();
         static readonly List<KeyValuePair<MonoBehaviour, IEnumerator>> coroutines = new List<KeyValuePair<MonoBehaviour, IEnumerator>>();
@@ -49,6 +50,7 @@ namespace UnityEngine
         /// </summary>
         public static void Reset(string prefsPath)
         {
+            // Numbers are read and written the invariant way, whatever the machine's locale.
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             Unload();
             sceneName = "";
