@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 public class GPSAndroidHandler : MonoBehaviour
@@ -38,7 +39,7 @@ public class GPSAndroidHandler : MonoBehaviour
 		// per step.
 		if (tempspeed != speed) {
 			speed = tempspeed;
-			daemon.GetComponent<SpeedometerDaemonScript> ().gpsSpeedUpdate (""+speed);
+			daemon.GetComponent<SpeedometerDaemonScript> ().gpsSpeedUpdate (speed.ToString(CultureInfo.InvariantCulture));
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using System.Runtime.InteropServices;
 using UnityEngine.SceneManagement;
@@ -94,16 +95,16 @@ public class GPSiOS : MonoBehaviour
         string[] pieces = allData.Split(';');
         try
         {
-            double.TryParse(pieces[0], out data.coordinates.longitude);
-            double.TryParse(pieces[1], out data.coordinates.latitude);
-            float.TryParse(pieces[2], out data.altitude);
-            float.TryParse(pieces[3], out data.horizintalAccuracy);
-            float.TryParse(pieces[4], out data.verticalAccuracy);
-            float.TryParse(pieces[5], out data.speed);
-            float.TryParse(pieces[6], out data.course);
+            double.TryParse(pieces[0], NumberStyles.Float, CultureInfo.InvariantCulture, out data.coordinates.longitude);
+            double.TryParse(pieces[1], NumberStyles.Float, CultureInfo.InvariantCulture, out data.coordinates.latitude);
+            float.TryParse(pieces[2], NumberStyles.Float, CultureInfo.InvariantCulture, out data.altitude);
+            float.TryParse(pieces[3], NumberStyles.Float, CultureInfo.InvariantCulture, out data.horizintalAccuracy);
+            float.TryParse(pieces[4], NumberStyles.Float, CultureInfo.InvariantCulture, out data.verticalAccuracy);
+            float.TryParse(pieces[5], NumberStyles.Float, CultureInfo.InvariantCulture, out data.speed);
+            float.TryParse(pieces[6], NumberStyles.Float, CultureInfo.InvariantCulture, out data.course);
             data.timeStamp = pieces[7];
             LocationUpdate(data.coordinates.ToString());
-            SpeedUpdate("" + data.speed);
+            SpeedUpdate(data.speed.ToString(CultureInfo.InvariantCulture));
             if (OnAllData != null)
                 this.OnAllData(data);
         }

@@ -170,9 +170,11 @@ public class MenuUIScript : MonoBehaviour
 
     public void saveAlarmSpeed()
     {
-        // int.Parse throws on empty or non-numeric text, and the limit is then left unsaved. The
-        // typed number is in the current mode and is stored after conversion by toMps.
-        SpeedometerDaemonScript.alarmspeed = SpeedometerDaemonScript.toMps(int.Parse(alarmSpeedTextField.text), SpeedometerDaemonScript.speedmode);
+        // The typed number is in the current mode and is stored after conversion by toMps; empty or
+        // non-numeric text leaves the limit as it was.
+        float typedSpeed;
+        if (float.TryParse(alarmSpeedTextField.text, out typedSpeed))
+            SpeedometerDaemonScript.alarmspeed = SpeedometerDaemonScript.toMps(typedSpeed, SpeedometerDaemonScript.speedmode);
         SpeedometerDaemonScript.saveData();
         centralController.LogScreen("Alarm Speed Changed");
         centralController.LogEvent("Alarm", "Speed", "Changed", (long)SpeedometerDaemonScript.alarmspeed);

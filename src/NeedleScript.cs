@@ -132,10 +132,11 @@ public class NeedleScript : MonoBehaviour {
             degratePerUpdate =.5f;
         }else { degratePerUpdate = 0.1f; }
 
+        // A step never passes the real speed, so the needle settles on it.
         if (SpeedometerDaemonScript.speed > SpeedometerDaemonScript.currentSpeedValue) { 
-			SpeedometerDaemonScript.currentSpeedValue += degratePerUpdate;
+			SpeedometerDaemonScript.currentSpeedValue = Mathf.Min(SpeedometerDaemonScript.currentSpeedValue + degratePerUpdate, SpeedometerDaemonScript.speed);
 		} else { 
-			SpeedometerDaemonScript.currentSpeedValue -= degratePerUpdate;
+			SpeedometerDaemonScript.currentSpeedValue = Mathf.Max(SpeedometerDaemonScript.currentSpeedValue - degratePerUpdate, SpeedometerDaemonScript.speed);
 		}
 
         Vector3 rt = needlehead.transform.eulerAngles;

@@ -1,5 +1,6 @@
 using Boomlagoon.JSON;
 using System;
+using System.Globalization;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine;
@@ -91,7 +92,8 @@ public class SpeedometerDaemonScript : MonoBehaviour {
             float actualSpeed;
             try
             {
-                actualSpeed = float.Parse(speedNow);
+                // The plugins send dotted decimals, whatever the device's locale.
+                actualSpeed = float.Parse(speedNow, CultureInfo.InvariantCulture);
             }catch
             {
                 Debug.Log("*********EXCEPTION --- returning");

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Holds one theme's title, description and id, set only by the constructor.
 /// </summary>
-public class Theme : MonoBehaviour {
+public class Theme {
 
     private string title;
     private string description;
@@ -16,12 +16,10 @@ public class Theme : MonoBehaviour {
         this.description = description;
     }
 
-	// Use this for initialization
 	void Start () {
 		
 	}
 	
-	// Update is called once per frame
 	void Update () {
 		
 	}

@@ -15,9 +15,9 @@ public class ThemesScript : MonoBehaviour {
     void Start () {
         themes = new Theme[4];
         themes[0]= new Theme("Classic", "Classic blue gradient background theme.",0);
-        themes[1] = new Theme("Original Black", "Desc",0);
-        themes[2] = new Theme("Classic", "Desc",0);
-        themes[3] = new Theme("Red and Black", "Desc",0);
+        themes[1] = new Theme("Original Black", "Desc",1);
+        themes[2] = new Theme("Classic", "Desc",2);
+        themes[3] = new Theme("Red and Black", "Desc",3);
 		
 	}
 	

@@ -310,9 +310,7 @@ public class TranslationScript : MonoBehaviour
 		russian[22] = "Книжная ориентация";
 		russian[23] = "Установить книжную ориентацию";
 		russian[24] = "Самая высокая скорость";
-		// Slot 25 pairs with english "Reset Top Speed". A caller asking for that phrase in Russian
-		// gets exactly this text.
-		russian[25] = "Сбросить ";
+		russian[25] = "Сбросить самую высокую скорость";
 		russian[26] = "Тема";
 		russian[27] = "Сменить тему";
 		russian[28] = "Режим";
@@ -486,9 +484,9 @@ public class TranslationScript : MonoBehaviour
 		chinese[6] = "GPS信号弱";
 		chinese[7] = "公里/小时";
 		chinese[8] = "英里/小时";
-		chinese[9] = "米/小时";
+		chinese[9] = "米/秒";
 		chinese[10] = "海里";
-		chinese[11] = "英尺/小时";
+		chinese[11] = "英尺/秒";
 		chinese[12] = "模拟钟";
 		chinese[13] = "切换到模拟钟";
 		chinese[14] = "数字显示";
@@ -520,7 +518,7 @@ public class TranslationScript : MonoBehaviour
 		chinese[40] = "速度警报已启动";
 		chinese[41] = "公里/小时";
 		chinese[42] = "英里/小时";
-		chinese[43] = "英里/秒";
+		chinese[43] = "米/秒";
 		chinese[44] = "英尺/秒";
 		chinese[45] = "输入警报限速";
 		chinese[46] = "移除广告";
@@ -584,7 +582,7 @@ public class TranslationScript : MonoBehaviour
 		arabic[40] = "إنذار السرعة ممكن";
 		arabic[41] = "كم / ساعة";
 		arabic[42] = "ميل في الساعة";
-		arabic[43] = "ميل في الثانية";
+		arabic[43] = "متر في الثانية";
 		arabic[44] = "قدم في الثانية";
 		arabic[45] = "ضبط الحد الأقصى لإنذار السرعة";
 		arabic[46] = "إزالة الإعلانات";

@@ -178,8 +178,10 @@ public class UIScript : MonoBehaviour
 
     //Save the alarm speed
     public void saveAlarmSpeed(){
-        //Convert the speed to a decimal and save it as alarmspeed.
-        SpeedometerDaemonScript.alarmspeed = SpeedometerDaemonScript.toMps(int.Parse(alarmSpeedTextField.text), SpeedometerDaemonScript.speedmode);
+        //Convert the speed to a decimal and save it as alarmspeed; empty or non-numeric text leaves it as it was.
+        float typedSpeed;
+        if (float.TryParse(alarmSpeedTextField.text, out typedSpeed))
+            SpeedometerDaemonScript.alarmspeed = SpeedometerDaemonScript.toMps(typedSpeed, SpeedometerDaemonScript.speedmode);
 
         //Save the savedata
         SpeedometerDaemonScript.saveData();

@@ -33,6 +33,13 @@ public class JobTests
             Assert.Equal("SpeedTest.speedText \"10\"", app.Line("SpeedTest.speedText"));
             Assert.DoesNotContain("angle (0.00, 0.00, 70.00)", app.Line("NeedleeHead"));
             Assert.Contains("Location is <47.3, 8.5>", app.Log);
+
+            // A comma-decimal locale still reads the plugin's dotted numbers.
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            app.Do("send GPSiOS AllUpdate 8.5;47.3;400;5;5;12.5;90;2026-12-14T10:00:00");
+            Assert.Equal("speedText \"45 km/h\"", app.Line("speedText"));
+            app.Do("send GPSiOS SpeedUpdate 2.5");
+            Assert.Equal("speedText \"9 km/h\"", app.Line("speedText"));
         }
     }
 
@@ -43,6 +50,9 @@ public class JobTests
         {
             app.Do("gps 10");
             Assert.Equal("speedText \"36 km/h\"", app.Line("speedText"));
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            app.Do("gps 12.5");
+            Assert.Equal("speedText \"45 km/h\"", app.Line("speedText"));
         }
     }
 
@@ -105,7 +115,9 @@ public class JobTests
     {
         using (App app = new App())
         {
-            app.Do("send UIObject clickSettings", "send MenuUIObject toggleAlarm", "type alarmSpeedTextField 50", "send MenuUIObject saveAlarmSpeed");
+            app.Do("send UIObject clickSettings", "send MenuUIObject toggleAlarm", "type alarmSpeedTextField", "send MenuUIObject saveAlarmSpeed");
+            Assert.Equal("alarmIconText \"100 km/h\"", app.Line("alarmIconText"));
+            app.Do("send UIObject clickSettings", "send MenuUIObject showAlarmSpeedCanvas", "type alarmSpeedTextField 50", "send MenuUIObject saveAlarmSpeed");
             Assert.Equal("alarmIconText \"50 km/h\"", app.Line("alarmIconText"));
             Assert.Equal(50 / 3.6f, float.Parse(app.Pref("alarmspeed"), CultureInfo.InvariantCulture), 4);
             app.Do("gps 13.9");

@@ -169,11 +169,11 @@ public class RuleTests
         {
             app.Do("send UIObject showAlarmSpeedCanvas");
             Assert.Equal("alarmSpeedTextField [100]", app.Line("alarmSpeedTextField"));
-            app.Do("type alarmSpeedTextField", "send UIObject saveAlarmSpeed", "type alarmSpeedTextField ten", "send UIObject saveAlarmSpeed");
+            app.Do("type alarmSpeedTextField", "send UIObject saveAlarmSpeed", "send UIObject showAlarmSpeedCanvas", "type alarmSpeedTextField ten", "send UIObject saveAlarmSpeed");
             Assert.Equal(27.7777777f, SpeedometerDaemonScript.alarmspeed);
-            Assert.Equal("alarmspeedcanvas canvas shown", app.Line("alarmspeedcanvas"));
-            app.Do("type alarmSpeedTextField 80", "send UIObject saveAlarmSpeed");
-            Assert.Equal(80 / 3.6f, SpeedometerDaemonScript.alarmspeed, 4);
+            Assert.Equal("alarmspeedcanvas canvas hidden", app.Line("alarmspeedcanvas"));
+            app.Do("send UIObject showAlarmSpeedCanvas", "type alarmSpeedTextField 80.5", "send UIObject saveAlarmSpeed");
+            Assert.Equal(80.5f / 3.6f, SpeedometerDaemonScript.alarmspeed, 4);
             Assert.Equal("alarmspeedcanvas canvas hidden", app.Line("alarmspeedcanvas"));
         }
     }
