@@ -11,8 +11,9 @@ public class covidScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Mode 0 is treated as mph here, so the notice shows above 25 of that unit.
-        if(SpeedometerDaemonScript.convertSpeed(SpeedometerDaemonScript.speed, 0) > 25){
+        // speed is already in the shown unit and is converted again, as m/s to km/h, before the
+        // notice is checked against 25.
+        if(SpeedometerDaemonScript.convertSpeed(SpeedometerDaemonScript.speed, SpeedometerDaemonScript.KMPH_MODE) > 25){
             GetComponent<Canvas>().enabled = true;
         }else{
             GetComponent<Canvas>().enabled = false;

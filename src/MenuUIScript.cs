@@ -146,8 +146,8 @@ public class MenuUIScript : MonoBehaviour
 
     public void closeAlarmSpeedCanvas()
     {
-        // Metertype 100 is logged as the analog meter and every other value as digital.
-        if (SpeedometerDaemonScript.metertype == 100)
+        // The analog meter is logged as such, and every other meter type as digital.
+        if (SpeedometerDaemonScript.metertype == SpeedometerDaemonScript.METER_ANALOG)
         {
             centralController.LogScreen("ANALOG METER");
         }
@@ -185,11 +185,9 @@ public class MenuUIScript : MonoBehaviour
 
     public void changeScaleKmph()
     {
-        // The modes are 0 km/h, 1 mph, 2 m/s, 3 knots and 4 ft/s, matching the five change
-        // methods.
-        SpeedometerDaemonScript.changeModeTo(0);
+        SpeedometerDaemonScript.changeModeTo(SpeedometerDaemonScript.KMPH_MODE);
         closeScaleCanvas();
-        if (SpeedometerDaemonScript.metertype == 100)
+        if (SpeedometerDaemonScript.metertype == SpeedometerDaemonScript.METER_ANALOG)
         {
             centralController.LogScreen("ANALOG METER");
         }
@@ -204,9 +202,9 @@ public class MenuUIScript : MonoBehaviour
 
     public void changeScaleMph()
     {
-        SpeedometerDaemonScript.changeModeTo(1);
+        SpeedometerDaemonScript.changeModeTo(SpeedometerDaemonScript.MPH_MODE);
         closeScaleCanvas();
-        if (SpeedometerDaemonScript.metertype == 100)
+        if (SpeedometerDaemonScript.metertype == SpeedometerDaemonScript.METER_ANALOG)
         {
             centralController.LogScreen("ANALOG METER");
         }
@@ -220,9 +218,9 @@ public class MenuUIScript : MonoBehaviour
 
     public void changeScaleMps()
     {
-        SpeedometerDaemonScript.changeModeTo(2);
+        SpeedometerDaemonScript.changeModeTo(SpeedometerDaemonScript.MPS_MODE);
         closeScaleCanvas();
-        if (SpeedometerDaemonScript.metertype == 100)
+        if (SpeedometerDaemonScript.metertype == SpeedometerDaemonScript.METER_ANALOG)
         {
             centralController.LogScreen("ANALOG METER");
         }
@@ -236,9 +234,9 @@ public class MenuUIScript : MonoBehaviour
 
     public void changeScaleKnots()
     {
-        SpeedometerDaemonScript.changeModeTo(3);
+        SpeedometerDaemonScript.changeModeTo(SpeedometerDaemonScript.KNOTS_MODE);
         closeScaleCanvas();
-        if (SpeedometerDaemonScript.metertype == 100)
+        if (SpeedometerDaemonScript.metertype == SpeedometerDaemonScript.METER_ANALOG)
         {
             centralController.LogScreen("ANALOG METER");
         }
@@ -252,9 +250,9 @@ public class MenuUIScript : MonoBehaviour
 
     public void changeScaleFps()
     {
-        SpeedometerDaemonScript.changeModeTo(4);
+        SpeedometerDaemonScript.changeModeTo(SpeedometerDaemonScript.FTPS_MODE);
         closeScaleCanvas();
-        if (SpeedometerDaemonScript.metertype == 100)
+        if (SpeedometerDaemonScript.metertype == SpeedometerDaemonScript.METER_ANALOG)
         {
             centralController.LogScreen("ANALOG METER");
         }

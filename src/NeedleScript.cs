@@ -70,20 +70,18 @@ public class NeedleScript : MonoBehaviour {
 		portraitCamera = GameObject.Find("portraitCamera");
 		landscapeCamera = GameObject.Find("landscapeCamera");
 
-		// metertype 100 is the analog dial and 101 the digital display, as the toggling in Update
-		// shows.
-		if (SpeedometerDaemonScript.metertype == 100) {
+		if (SpeedometerDaemonScript.metertype == SpeedometerDaemonScript.METER_ANALOG) {
 			centralController.LogScreen ("ANALOG METER");
-		}else if (SpeedometerDaemonScript.metertype == 101) {
+		}else if (SpeedometerDaemonScript.metertype == SpeedometerDaemonScript.METER_DIGITAL) {
 			centralController.LogScreen ("DIGITAL METER");
 		} 
  		 
 	}
 
 	void Update () {
-		if (SpeedometerDaemonScript.gpsstatus==200) {
+		if (SpeedometerDaemonScript.gpsstatus == SpeedometerDaemonScript.GPS_READY) {
 			gpsStatusImage.sprite = bluegps;
-		}else if (SpeedometerDaemonScript.gpsstatus==201) {
+		}else if (SpeedometerDaemonScript.gpsstatus == SpeedometerDaemonScript.GPS_NOTREADY) {
 			gpsStatusImage.sprite = redgps;
 		}
 		// ScreenOrientation.Landscape is the same value as LandscapeLeft, so in LandscapeRight the
@@ -145,7 +143,7 @@ public class NeedleScript : MonoBehaviour {
         rt.z =  70f - SpeedometerDaemonScript.currentSpeedValue*2f;
         needlehead.transform.eulerAngles = rt; 
 
-        if (SpeedometerDaemonScript.metertype == 100) {
+        if (SpeedometerDaemonScript.metertype == SpeedometerDaemonScript.METER_ANALOG) {
             analogmeter.SetActive(true);
             needle.SetActive(true);
             speedText.enabled = true; 
@@ -153,7 +151,7 @@ public class NeedleScript : MonoBehaviour {
 			digitalSpeedUnit.enabled = false;
 			digitalDialImage.enabled = false;
 			
-        }else if (SpeedometerDaemonScript.metertype == 101) {
+        }else if (SpeedometerDaemonScript.metertype == SpeedometerDaemonScript.METER_DIGITAL) {
             analogmeter.SetActive(false);
             needle.SetActive(false);
             speedText.enabled = false; 
@@ -165,19 +163,19 @@ public class NeedleScript : MonoBehaviour {
         // brings back the 10-second not-ready period.
         if (Time.timeSinceLevelLoad - SpeedometerDaemonScript.timeLastUpdatedSpeed > 10) {
             // al least 10 seconds have elapsed since last speed update, so GPS is in trouble, show not ready sign
-            SpeedometerDaemonScript.setGPSStatus(201); 
+            SpeedometerDaemonScript.setGPSStatus(SpeedometerDaemonScript.GPS_NOTREADY); 
         } else if (Time.timeSinceLevelLoad < 10) {
             // even at the beginning, GPS needs to startup, so we play safe by showing not ready for the first 10 seconds
-            SpeedometerDaemonScript.setGPSStatus(201); 
+            SpeedometerDaemonScript.setGPSStatus(SpeedometerDaemonScript.GPS_NOTREADY); 
         } else {
-            SpeedometerDaemonScript.setGPSStatus(200); 
+            SpeedometerDaemonScript.setGPSStatus(SpeedometerDaemonScript.GPS_READY); 
 
         }
 
-        if (SpeedometerDaemonScript.gpsstatus == 201) {
+        if (SpeedometerDaemonScript.gpsstatus == SpeedometerDaemonScript.GPS_NOTREADY) {
             gpsStatusText.text = TranslationScript.getWord("GPS",TranslationScript.currentLanguage)
                 + ": " + TranslationScript.getWord("Not Ready", TranslationScript.currentLanguage); 
-        } else if (SpeedometerDaemonScript.gpsstatus == 200) {
+        } else if (SpeedometerDaemonScript.gpsstatus == SpeedometerDaemonScript.GPS_READY) {
             gpsStatusText.text = TranslationScript.getWord("GPS", TranslationScript.currentLanguage)
                 + ": " + TranslationScript.getWord("Ready", TranslationScript.currentLanguage);
         }

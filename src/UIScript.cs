@@ -103,8 +103,8 @@ public class UIScript : MonoBehaviour
 
         SpeedometerDaemonScript.switchMeterMode();
 
-        // The meter mode is switched first, so this reads the new mode, and 100 means analog here.
-        if(SpeedometerDaemonScript.metertype == 100){
+        // The meter mode is switched first, so this reads the new mode.
+        if(SpeedometerDaemonScript.metertype == SpeedometerDaemonScript.METER_ANALOG){
 
             // The button shows the mode it would switch to, so the analog meter gets the digital
             // sprite.
@@ -198,7 +198,7 @@ public class UIScript : MonoBehaviour
 
     public void closeAlarmSpeedCanvas(){
         //Log the new screen
-        if(SpeedometerDaemonScript.metertype == 100){
+        if(SpeedometerDaemonScript.metertype == SpeedometerDaemonScript.METER_ANALOG){
             centralController.LogScreen("ANALOG METER");
         }else{
             centralController.LogScreen("DIGITAL METER");
