@@ -37,11 +37,10 @@ public class NeedleScript : MonoBehaviour {
 	void Start () { 
 		centralController = GameObject.Find("ControllerObject").GetComponent<CentralController>();
 
-		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
-		string currentTheme = SceneManager.GetActiveScene().name;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// Scene names follow "theme" + index + "portrait" or "landscape". A scene of another theme
 		// is swapped for the selected one before orientation is checked.
-		if (!currentTheme.StartsWith("theme" + ThemesScript.selectedThemeIndex)) { //Oh Oh! somehow the theme got screwed out!
+		if (!SceneManager.GetActiveScene().name.StartsWith("theme" + ThemesScript.selectedThemeIndex)) { //Oh Oh! somehow the theme got screwed out!
 			Debug.Log("****WRONG theme found" + SceneManager.GetActiveScene().name + ", going to correct theme." + ThemesScript.selectedThemeIndex);
 			ThemesScript.gotoTheme(ThemesScript.selectedThemeIndex);
 		} else {

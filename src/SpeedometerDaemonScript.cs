@@ -55,7 +55,7 @@ public class SpeedometerDaemonScript : MonoBehaviour {
 		loadData();
         Debug.Log("****AFTER LOAD DATA:" + ThemesScript.selectedThemeIndex);
 
-        speed =(int)0;
+        speed = 0;
 		GPSiOS.Instance.StartGPSUpdate();
 		GPSiOS.Instance.OnSpeed += gpsSpeedUpdate;
 		// Stays not ready until the first callback arrives.

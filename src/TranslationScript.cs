@@ -38,9 +38,7 @@ public class TranslationScript : MonoBehaviour
 		// then overwrites that choice for any system language it lists.
 		tryToDetectOtherLanguages();
 
-		// Used only for the log line below. It does not affect which language is chosen.
-		CultureInfo ci = CultureInfo.InstalledUICulture;
-		Debug.Log("*********CURRENT LANGUAGE = " + Application.systemLanguage+ci.EnglishName);
+		Debug.Log("*********CURRENT LANGUAGE = " + Application.systemLanguage+CultureInfo.InstalledUICulture.EnglishName);
 
 		// Unity has no dedicated entry for every language here, so Urdu and Hindi are only reached
 		// through the default branch's locale check.
