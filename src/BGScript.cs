@@ -53,9 +53,9 @@ public class BGScript:MonoBehaviour
         double worldScreenHeight = Camera.main.orthographicSize * 2.0;
         double worldScreenWidth = worldScreenHeight / Screen.height * Screen.width;
 
-        Vector3 xWidth = transform.localScale;
-        xWidth.x = (float)worldScreenWidth / width;
-        xWidth.y = (float)worldScreenHeight / height;
-        transform.localScale = xWidth;
+        Vector3 scale = transform.localScale;
+        scale.x = (float)worldScreenWidth / width;
+        scale.y = (float)worldScreenHeight / height;
+        transform.localScale = scale;
     }
 }

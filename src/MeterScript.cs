@@ -57,20 +57,20 @@ public class MeterScript : MonoBehaviour
         float width = targetRenderer.sprite.bounds.size.x;
         float height = targetRenderer.sprite.bounds.size.y;
 
-        double worldScreenWidth = Camera.main.orthographicSize * 2d;
-        // This value is the orthographic width times width/height. For example, orthographic size
-        // 5 on 1080x1920 gives 10 and 5.625.
-        double worldScreenHeight = worldScreenWidth / Screen.height * Screen.width;
+        double worldScreenHeight = Camera.main.orthographicSize * 2d;
+        // The view's width is its height times the screen's width/height. For example, orthographic
+        // size 5 on 1080x1920 gives a height of 10 and a width of 5.625.
+        double worldScreenWidth = worldScreenHeight / Screen.height * Screen.width;
 
         // The smaller of the two values is divided by the matching sprite side, so the dial fits
         // the tighter one.
-        if (worldScreenHeight < worldScreenWidth)
+        if (worldScreenWidth < worldScreenHeight)
         {
-            v.x = v.y = (float)worldScreenHeight / width;
+            v.x = v.y = (float)worldScreenWidth / width;
         }
         else
         {
-            v.x = v.y = (float)worldScreenWidth / height;
+            v.x = v.y = (float)worldScreenHeight / height;
         }
 
         //make it 95% of the screen size
@@ -79,39 +79,39 @@ public class MeterScript : MonoBehaviour
 
         // This ratio equals the screen's height/width. Near-square screens shrink most, for
         // example 0.95 then 0.3 below 1.1; at 1.7 or more no further factor applies.
-        if (worldScreenWidth >= worldScreenHeight)
+        if (worldScreenHeight >= worldScreenWidth)
         {
-            if (worldScreenWidth / worldScreenHeight < 1.1)
+            if (worldScreenHeight / worldScreenWidth < 1.1)
             {
                 v.x = v.x * 0.3f;
                 v.y = v.y * 0.3f;
             }
-            else if (worldScreenWidth / worldScreenHeight < 1.2)
+            else if (worldScreenHeight / worldScreenWidth < 1.2)
             {
                 v.x = v.x * 0.4f;
                 v.y = v.y * 0.4f;
             }
-            else if (worldScreenWidth / worldScreenHeight < 1.3)
+            else if (worldScreenHeight / worldScreenWidth < 1.3)
             {
                 v.x = v.x * 0.5f;
                 v.y = v.y * 0.5f;
             }
-            else if (worldScreenWidth / worldScreenHeight < 1.4)
+            else if (worldScreenHeight / worldScreenWidth < 1.4)
             {
                 v.x = v.x * 0.6f;
                 v.y = v.y * 0.6f;
             }
-            else if (worldScreenWidth / worldScreenHeight < 1.5)
+            else if (worldScreenHeight / worldScreenWidth < 1.5)
             {
                 v.x = v.x * 0.7f;
                 v.y = v.y * 0.7f;
             }
-            else if (worldScreenWidth / worldScreenHeight < 1.6)
+            else if (worldScreenHeight / worldScreenWidth < 1.6)
             {
                 v.x = v.x * 0.8f;
                 v.y = v.y * 0.8f;
             }
-            else if (worldScreenWidth / worldScreenHeight < 1.7)
+            else if (worldScreenHeight / worldScreenWidth < 1.7)
             {
                 v.x = v.x * 0.9f;
                 v.y = v.y * 0.9f;
@@ -121,32 +121,32 @@ public class MeterScript : MonoBehaviour
         {
             // The ratio is under 1 in this branch; values closer to 1 shrink more, and at 0.4 or
             // below only the 95% factor remains.
-            if (worldScreenWidth / worldScreenHeight > 0.9)
+            if (worldScreenHeight / worldScreenWidth > 0.9)
             {
                 v.x = v.x * 0.6f;
                 v.y = v.y * 0.6f;
             }
-            else if (worldScreenWidth / worldScreenHeight > 0.8)
+            else if (worldScreenHeight / worldScreenWidth > 0.8)
             {
                 v.x = v.x * 0.65f;
                 v.y = v.y * 0.65f;
             }
-            else if (worldScreenWidth / worldScreenHeight > 0.7)
+            else if (worldScreenHeight / worldScreenWidth > 0.7)
             {
                 v.x = v.x * 0.7f;
                 v.y = v.y * 0.7f;
             }
-            else if (worldScreenWidth / worldScreenHeight > 0.6)
+            else if (worldScreenHeight / worldScreenWidth > 0.6)
             {
                 v.x = v.x * 0.75f;
                 v.y = v.y * 0.75f;
             }
-            else if (worldScreenWidth / worldScreenHeight > 0.5)
+            else if (worldScreenHeight / worldScreenWidth > 0.5)
             {
                 v.x = v.x * 0.8f;
                 v.y = v.y * 0.8f;
             }
-            else if (worldScreenWidth / worldScreenHeight > 0.4)
+            else if (worldScreenHeight / worldScreenWidth > 0.4)
             {
                 v.x = v.x * 0.85f;
                 v.y = v.y * 0.85f;

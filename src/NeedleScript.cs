@@ -91,28 +91,28 @@ public class NeedleScript : MonoBehaviour {
 			switchOrientationButton.GetComponent<Image> ().sprite = portraitSprite;
 		}
 		 
-        Vector3 tf = transform.position;
+        Vector3 position = transform.position;
         Vector3 scale = transform.localScale;
 		// Position and scale are rewritten from these fixed values every frame, so any change made
 		// to them in the scene is overridden.
 		if (Screen.orientation.Equals(ScreenOrientation.LandscapeLeft) || Screen.orientation.Equals(ScreenOrientation.LandscapeRight)){
-			tf.z=0;
- 			tf.y=0.8f;
+			position.z=0;
+ 			position.y=0.8f;
 			scale.x = 1.40F;
  			scale.y = 1.40F;
  			scale.z = 1.40F;
 			transform.localScale = scale;	
-			transform.position = tf;	
+			transform.position = position;	
 			debugmessage = "Orientation Landscape";
 			speedText.fontSize = 30; 
         }else if (Screen.orientation.Equals(ScreenOrientation.Portrait) || Screen.orientation.Equals(ScreenOrientation.PortraitUpsideDown)){
-			tf.z=0; 
-			tf.y=1.42f;
+			position.z=0; 
+			position.y=1.42f;
 			scale.x = 0.85f;
  			scale.y = 0.85f;
  			scale.z = 0.85f;
 			transform.localScale = scale;	
-			transform.position = tf;
+			transform.position = position;
 			debugmessage = "Orientation Portrait";
 			speedText.fontSize = 40;
          
@@ -122,25 +122,25 @@ public class NeedleScript : MonoBehaviour {
         // The step per frame grows with the gap to the real speed. With speed 50 and the needle at
         // 10, the gap is 40 and the needle moves 1 per frame. With a gap of 10 or less it moves
         // 0.1. Steps are per frame, not per second, so the sweep rate follows the frame rate.
-        float degratePerUpdate = 0;
+        float stepPerUpdate = 0;
         if (Mathf.Abs(SpeedometerDaemonScript.currentSpeedValue - SpeedometerDaemonScript.speed) > 30) {
-            degratePerUpdate = 1f;
+            stepPerUpdate = 1f;
         } else if (Mathf.Abs(SpeedometerDaemonScript.currentSpeedValue - SpeedometerDaemonScript.speed) > 10) {
-            degratePerUpdate =.5f;
-        }else { degratePerUpdate = 0.1f; }
+            stepPerUpdate =.5f;
+        }else { stepPerUpdate = 0.1f; }
 
         // A step never passes the real speed, so the needle settles on it.
         if (SpeedometerDaemonScript.speed > SpeedometerDaemonScript.currentSpeedValue) { 
-			SpeedometerDaemonScript.currentSpeedValue = Mathf.Min(SpeedometerDaemonScript.currentSpeedValue + degratePerUpdate, SpeedometerDaemonScript.speed);
+			SpeedometerDaemonScript.currentSpeedValue = Mathf.Min(SpeedometerDaemonScript.currentSpeedValue + stepPerUpdate, SpeedometerDaemonScript.speed);
 		} else { 
-			SpeedometerDaemonScript.currentSpeedValue = Mathf.Max(SpeedometerDaemonScript.currentSpeedValue - degratePerUpdate, SpeedometerDaemonScript.speed);
+			SpeedometerDaemonScript.currentSpeedValue = Mathf.Max(SpeedometerDaemonScript.currentSpeedValue - stepPerUpdate, SpeedometerDaemonScript.speed);
 		}
 
-        Vector3 rt = needlehead.transform.eulerAngles;
+        Vector3 angles = needlehead.transform.eulerAngles;
         // The angle is 70 degrees minus two per speed unit: 0 gives 70, 35 gives 0, and 100 gives
         // -130.
-        rt.z =  70f - SpeedometerDaemonScript.currentSpeedValue*2f;
-        needlehead.transform.eulerAngles = rt; 
+        angles.z =  70f - SpeedometerDaemonScript.currentSpeedValue*2f;
+        needlehead.transform.eulerAngles = angles; 
 
         if (SpeedometerDaemonScript.metertype == SpeedometerDaemonScript.METER_ANALOG) {
             analogmeter.SetActive(true);

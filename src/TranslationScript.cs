@@ -98,9 +98,9 @@ public class TranslationScript : MonoBehaviour
 	{		
 		try{
 			AndroidJavaClass localeClass = new AndroidJavaClass("java.util.Locale");
-			AndroidJavaObject localeDefKrl=localeClass.CallStatic<AndroidJavaObject>("getDefault");
+			AndroidJavaObject defaultLocale=localeClass.CallStatic<AndroidJavaObject>("getDefault");
 			// Locale.getLanguage
-			return localeDefKrl.Call<string>("getLanguage");
+			return defaultLocale.Call<string>("getLanguage");
 
 		}catch(Exception){
 			return "Error";
