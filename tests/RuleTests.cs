@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// The rules the jobs rest on, through the scripts of a running app.
+/// The rules the features rest on, through the scripts of a running app.
 /// </summary>
 public class RuleTests
 {

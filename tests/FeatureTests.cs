@@ -5,9 +5,9 @@ using UnityEngine.Purchasing;
 using Xunit;
 
 /// <summary>
-/// One test a job of the plan, each run from the player as a user would.
+/// One test for each feature of the app, each run from the player as a user would.
 /// </summary>
-public class JobTests
+public class FeatureTests
 {
     const string Reading10 = "send GPSiOS AllUpdate 8.5;47.3;400;5;5;10;90;2026-12-14T10:00:00";
 
